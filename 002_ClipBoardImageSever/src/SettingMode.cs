@@ -1,0 +1,10 @@
+namespace ClipBoardImageSever
+{
+    /// <summary>
+    /// Only one mode is defined so far.
+    /// </summary>
+    public enum SettingMode
+    {
+        HotKey,
+    }
+}
