@@ -59,9 +59,8 @@ namespace PririVel.Util {
 		/// </summary>
 		public void Normalize() {
 			float length = Length;
-			// A zero vector gives length 0, not NaN, so its components become NaN here; only a NaN
-			// input is reset to (0,0).
-			if (float.IsNaN(length)) {
+			// A zero vector (length 0) or a NaN input is reset to (0,0).
+			if (length == 0 || float.IsNaN(length)) {
 				X = 0;
 				Y = 0;
 			} else {
@@ -186,8 +185,8 @@ namespace PririVel.Util {
 			v.Normalize();
 
 			Vector2D v1 = (this - p1);
-			// Same clamped projection as DistanceToLine, but with no guard for p1 == p2; the
-			// comparison is strict, so a point exactly d away is outside.
+			// Same clamped projection as DistanceToLine; when p1 == p2, v normalizes to (0,0) and
+			// the distance is to p1. The comparison is strict, so a point exactly d away is outside.
 			float dot = v1 * v;
 			if (dot < 0) dot = 0;
 			if (dot > l) dot = l;
@@ -264,12 +263,12 @@ namespace PririVel.Util {
 				float y = ((pointB.Y - pointA.Y) * ca.X -
 							(pointB.X - pointA.X) * ca.Y) / s1;
 
-				// x and y are the parameters along AB and CD; intersect is set even when the
+				// x and y are the parameters along AB and CD; intersect stays (0,0) when the
 				// result is false.
-				intersect = pointA + x * (pointB - pointA);
-
 				if (x < 0 || x > 1 || y < 0 || y > 1)
 					return false;
+
+				intersect = pointA + x * (pointB - pointA);
 
 				// 誤差補正
 				if (pointA.X == pointB.X) {

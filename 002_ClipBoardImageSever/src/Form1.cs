@@ -83,7 +83,7 @@ namespace ClipBoardImageSever
             updateWindowTitle();
             changeViewingImageData(null);
 
-            settingFileName = Application.StartupPath + "\\setting.xml";
+            settingFileName = Path.Combine(Application.StartupPath, "setting.xml");
 
             ClipAlbumToolStripMenuItem_CheckedChanged(ClipAlbumToolStripMenuItem, EventArgs.Empty);
             
@@ -225,6 +225,7 @@ namespace ClipBoardImageSever
                 {
                     ScreenAlbumData.ImageData imgData = new ScreenAlbumData.ImageData(img, getNewImageName());
                     imageList.Items.Insert(0, imgData);
+                    imageList.SelectedIndex = -1; // Monoでは挿入しても選択位置がずれないので、選択し直して表示を切り替える
                     imageList.SelectedIndex = 0;
                     this.changeData = true;
                     return imgData;
@@ -879,6 +880,7 @@ namespace ClipBoardImageSever
                         cImg.ImageName = getNewImageName();
                         int index = imageList.SelectedIndex;
                         imageList.Items.Insert(index, cImg);
+                        imageList.SelectedIndex = -1; // 追加時と同じく選択し直す
                         imageList.SelectedIndex = index;
                     }
                 }
@@ -1252,6 +1254,7 @@ namespace ClipBoardImageSever
 
                 // アルバムを新しく作る
                 nowEditingAlbumFileName = "";
+                updateWindowTitle();
 
                 List<ScreenAlbumData.ImageData> saveImgData = new List<ScreenAlbumData.ImageData>();
                 foreach (object item in imageList.Items)
@@ -1393,11 +1396,11 @@ namespace ClipBoardImageSever
         // ヘルプの表示（ブラウザが起動するので、その引数にヘルプのパスを渡す）
         private void ShowHelpToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (File.Exists(Application.StartupPath + "\\help\\index.html"))
+            if (File.Exists(Path.Combine(Application.StartupPath, "help", "index.html")))
             {
                 try
                 {
-                    Process.Start(Application.StartupPath + "\\help\\index.html");
+                    Process.Start(Path.Combine(Application.StartupPath, "help", "index.html"));
                 }
                 catch
                 {

@@ -220,7 +220,7 @@ namespace ClipBoardImageSever
 						// C:\Pics\cap_001.png.
 						string fileName = this.tbFileNameFormat.Text;
 						fileName = fileName.Replace("<img>", imgData.ImageName);
-						string path = this.tbSaveFolderPath.Text + "\\" + fileName;
+						string path = Path.Combine(this.tbSaveFolderPath.Text, fileName);
 						if (System.IO.File.Exists(path + extStr))
 						{
 							hitList.Add(path + extStr);
@@ -266,7 +266,7 @@ namespace ClipBoardImageSever
 					{
 						string fileName = this.tbFileNameFormat.Text;
 						fileName = fileName.Replace("<img>", imgData.ImageName);
-						string path = this.tbSaveFolderPath.Text + "\\" + fileName;;
+						string path = Path.Combine(this.tbSaveFolderPath.Text, fileName);;
 						//番号をつける場合
 						if (this.rbAddNumber.Checked)
 						{
@@ -332,9 +332,9 @@ namespace ClipBoardImageSever
 		private void SaveImageDialog_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// Closing only hides the form, so the single instance in sid can be shown again. Its
-			// controls keep the values last entered.
+			// controls keep the values last entered. A dialog shown with ShowDialog is hidden, not
+			// disposed, when it closes; cancelling the close left the owner disabled under Mono.
 			this.Hide(); //非表示状態にする
-			e.Cancel = true; //フォームのクローズをキャンセルする 
 		}
 
 		
