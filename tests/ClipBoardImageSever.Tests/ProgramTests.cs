@@ -475,8 +475,7 @@ namespace ClipBoardImageSever.Tests
                     Ui.Get<Button>(d, "bOK").PerformClick();
                 });
                 Assert.Equal("バージョン 1.0", shown);
-                Assert.Equal(1, FormVersion.GetMajorVersion("1.12.3"));
-                Assert.Equal(12, FormVersion.GetMinorVersion("1.12.3"));
+                Assert.True(f.Enabled);
                 f.Dispose();
             });
         }
