@@ -18,11 +18,12 @@ namespace PririVel.Util {
 		/// <param name="publicKey">生成された公開鍵が格納されます</param>
 		/// <param name="privateKey">生成された秘密鍵が格納されます</param>
 		public static void CreateKeys(out string publicKey, out string privateKey) {
-			RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
-			// ToXmlString(false) emits only modulus and exponent; the true form adds the private
-			// parameters, so that string must be kept secret.
-			publicKey = rsa.ToXmlString(false);
-			privateKey = rsa.ToXmlString(true);
+			using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider()) {
+				// ToXmlString(false) emits only modulus and exponent; the true form adds the private
+				// parameters, so that string must be kept secret.
+				publicKey = rsa.ToXmlString(false);
+				privateKey = rsa.ToXmlString(true);
+			}
 		}
 
 		/// <summary>
@@ -32,15 +33,16 @@ namespace PririVel.Util {
 		/// <param name="key">公開鍵の値</param>
 		/// <returns>暗号化された文字列</returns>
 		public static string Encrypt(string str, string key) {
-			RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
-			rsa.FromXmlString(key);
+			using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider()) {
+				rsa.FromXmlString(key);
 
-			byte[] plain = Encoding.UTF8.GetBytes(str);
-			// The second argument false selects PKCS#1 v1.5 padding, so Decrypt must pass the same
-			// value; the plaintext byte length is limited by the key size.
-			byte[] secret = rsa.Encrypt(plain, false);
+				byte[] plain = Encoding.UTF8.GetBytes(str);
+				// The second argument false selects PKCS#1 v1.5 padding, so Decrypt must pass the same
+				// value; the plaintext byte length is limited by the key size.
+				byte[] secret = rsa.Encrypt(plain, false);
 
-			return Convert.ToBase64String(secret);
+				return Convert.ToBase64String(secret);
+			}
 		}
 
 		/// <summary>
@@ -50,15 +52,16 @@ namespace PririVel.Util {
 		/// <param name="key">秘密鍵の値</param>
 		/// <returns>復号された文字列</returns>
 		public static string Decrypt(string str, string key) {
-			RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
-			rsa.FromXmlString(key);
+			using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider()) {
+				rsa.FromXmlString(key);
 
-			// Input must be the Base64 text produced by Encrypt, or FromBase64String throws before
-			// any decryption.
-			byte[] secret = Convert.FromBase64String(str);
-			byte[] plain = rsa.Decrypt(secret, false);
+				// Input must be the Base64 text produced by Encrypt, or FromBase64String throws before
+				// any decryption.
+				byte[] secret = Convert.FromBase64String(str);
+				byte[] plain = rsa.Decrypt(secret, false);
 
-			return Encoding.UTF8.GetString(plain);
+				return Encoding.UTF8.GetString(plain);
+			}
 		}
 
 	}

@@ -323,11 +323,11 @@ namespace PririVel.Util {
 							// 位相を調べる
 							Vector2D tmpp1 = p1 - point;
 							Vector2D tmpp2 = p2 - point;
-							// When p2 lies on the ray, dividing by tmpp2.Y would be division by
-							// zero, so that case is counted directly.
-							if (tmpp2.Y == 0 && tmpp2.X > 0) {
+							// When p2 is at the point's height, dividing by tmpp2.Y would be division
+							// by zero, so that case is counted directly: crossed only right of the point.
+							if (tmpp2.Y == 0) {
 								// p2のYが0と同じになるのを防止
-								count++;
+								if (tmpp2.X > 0) count++;
 							} else if ((tmpp1.X - (tmpp1.Y * (tmpp2.X / tmpp2.Y))) > 0) {
 								// 位相角度を調べて右側にいれば交差している
 								count++;
@@ -394,8 +394,8 @@ namespace PririVel.Util {
 			if (p.Equals(prev) || p.Equals(next)) return 0;
 			float inner = Normalize(p - prev)
 						* Normalize(next - p);
-			// No clamp here, so rounding just past ±1 returns NaN.
-			return Math.Acos(inner);
+			// Clamped as in GetAngle(A, B), so rounding just past ±1 does not give NaN.
+			return Math.Acos(Math.Max(-1, Math.Min(1, inner)));
 		}
 
 		// ベクトル外積の符号を求める

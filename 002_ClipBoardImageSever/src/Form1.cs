@@ -8,6 +8,7 @@ using System.Drawing;
 using ClipBoardImageSever.Properties;
 using System.Drawing.Imaging;
 using System.Diagnostics;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace ClipBoardImageSever
@@ -38,6 +39,9 @@ namespace ClipBoardImageSever
 
         [DllImport("user32", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
         public static extern int SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);
+
+        [DllImport("user32", EntryPoint = "ChangeClipboardChain")]
+        public static extern bool ChangeClipboardChain(IntPtr hWndRemove, IntPtr hWndNewNext);
 
         public HotKeyManager hotKey = new HotKeyManager();
 
@@ -165,6 +169,7 @@ namespace ClipBoardImageSever
                 eMes.ShowMessage(this, MessageBoxIcon.Error, "E001");
             }
             hotKey.UnregisterHotKey(this);
+            ChangeClipboardChain(this.Handle, NextHandle);//ビューワチェインから外す
         }
 
         protected override void WndProc(ref Message m)
@@ -187,8 +192,9 @@ namespace ClipBoardImageSever
                     }
                     break;
                 case WM_CHANGECBCHAIN:
-                    NextHandle = m.LParam;
-                    if (this.NextHandle != (IntPtr)0)
+                    // 外れたのが次のウィンドウなら繋ぎ替え、それ以外は次へ回す
+                    if (m.WParam == NextHandle) NextHandle = m.LParam;
+                    else if (this.NextHandle != (IntPtr)0)
                     {
                         SendMessage(NextHandle, m.Msg, m.WParam, m.LParam);
                     }
@@ -594,6 +600,7 @@ namespace ClipBoardImageSever
                     if (this.viewingImageData.TrimRect.Right > this.viewingImageData.Image.Width) this.viewingImageData.TrimRect.X = this.viewingImageData.Image.Width - this.viewingImageData.TrimRect.Width;
                     if (this.viewingImageData.TrimRect.Bottom > this.viewingImageData.Image.Height) this.viewingImageData.TrimRect.Y = this.viewingImageData.Image.Height - this.viewingImageData.TrimRect.Height;
                     
+                    this.changeData = true;
                     picView.Refresh();
                 }
 
@@ -854,7 +861,7 @@ namespace ClipBoardImageSever
         {
             try
             {
-                zoomLevel += 0.1f * (e.Delta / SystemInformation.MouseWheelScrollDelta);
+                zoomLevel += 0.1f * (e.Delta / (float)SystemInformation.MouseWheelScrollDelta);
                 if (zoomLevel < 0.1) zoomLevel = 0.1f;
                 if (zoomLevel > 5) zoomLevel = 5f;
                 clipView();
@@ -882,6 +889,7 @@ namespace ClipBoardImageSever
                         imageList.Items.Insert(index, cImg);
                         imageList.SelectedIndex = -1; // 追加時と同じく選択し直す
                         imageList.SelectedIndex = index;
+                        this.changeData = true;
                     }
                 }
             }
@@ -899,6 +907,7 @@ namespace ClipBoardImageSever
                 if (imgData != null)
                 {
                     imageList.Items.Remove(imgData);
+                    this.changeData = true;
                 }
             }
             catch
@@ -922,12 +931,13 @@ namespace ClipBoardImageSever
                         eMes.ShowMessage(this, MessageBoxIcon.Error, "E027");
                         autoClip = true;
                     }
-                    Clipboard.SetImage(img);
+                    else Clipboard.SetImage(img);
                 }
                 autoClip = true;
             }
             catch
             {
+                autoClip = true;
                 eMes.ShowMessage(this, MessageBoxIcon.Error, "E018");
             }
         }
@@ -1140,13 +1150,15 @@ namespace ClipBoardImageSever
                 ScreenAlbumData.ImageAlbumData imageAlbumData;
 
                 BinaryFormatter binAlbum = new BinaryFormatter();
+                binAlbum.Binder = new AlbumBinder(); // アルバムの型以外はファイルから作らない
                 using (Stream fs = new FileStream(fileName, FileMode.Open))
                 {
                     imageAlbumData = (ScreenAlbumData.ImageAlbumData)binAlbum.Deserialize(fs);
                 }
 
                 // 保存したバージョンがこのプログラムよりも新しい場合は警告を表示（互換性がないかもしれない）
-                if (FormVersion.GetMajorVersion(System.Windows.Forms.Application.ProductVersion) <= FormVersion.GetMajorVersion(imageAlbumData.SaveVersion)
+                if (FormVersion.GetMajorVersion(System.Windows.Forms.Application.ProductVersion) < FormVersion.GetMajorVersion(imageAlbumData.SaveVersion)
+                    || FormVersion.GetMajorVersion(System.Windows.Forms.Application.ProductVersion) == FormVersion.GetMajorVersion(imageAlbumData.SaveVersion)
                     && FormVersion.GetMinorVersion(System.Windows.Forms.Application.ProductVersion) < FormVersion.GetMinorVersion(imageAlbumData.SaveVersion))
                 {
                     eMes.ShowMessage(this, MessageBoxIcon.Warning, "W004", FormVersion.GetMajorVersion(imageAlbumData.SaveVersion) + "." + FormVersion.GetMinorVersion(imageAlbumData.SaveVersion));
@@ -1154,7 +1166,11 @@ namespace ClipBoardImageSever
 
 
                 List<ScreenAlbumData.ImageData> loadImgData = imageAlbumData.imageList;
+                changeViewingImageData(null);
+                object[] oldImgData = new object[imageList.Items.Count];
+                imageList.Items.CopyTo(oldImgData, 0);
                 imageList.Items.Clear();
+                foreach (ScreenAlbumData.ImageData item in oldImgData) item.Dispose(); // 新規作成と同じく破棄
                 foreach (ScreenAlbumData.ImageData item in loadImgData)
                 {
                     imageList.Items.Add(item);
@@ -1226,6 +1242,7 @@ namespace ClipBoardImageSever
                     {
                         case DialogResult.Yes:
                             SaveImgAlbum(); // イメージプロジェクトの保存
+                            if (this.changeData) return false; // 保存されなかった（キャンセル・失敗）
                             break;
                         case DialogResult.No:
                             break;
@@ -1469,6 +1486,7 @@ namespace ClipBoardImageSever
                             return false;
                         }
                     }
+                    if (viewingImageData.ImageName != newName) this.changeData = true;
                     viewingImageData.ImageName = newName;
                 }
             }
@@ -1492,6 +1510,22 @@ namespace ClipBoardImageSever
             RightTop = 6,
             Right = 2,
             RightBottom = 10,
+        }
+
+        // アルバムファイルに保存される型だけを読み込む
+        class AlbumBinder : SerializationBinder
+        {
+            static readonly Type[] albumTypes = { typeof(ScreenAlbumData.ImageAlbumData), typeof(List<ScreenAlbumData.ImageData>), typeof(ScreenAlbumData.ImageData), typeof(Bitmap), typeof(Rectangle), typeof(Point) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                // 保存したバージョンが違っても読めるように、型名は最初の「,」までで比べる
+                foreach (Type t in albumTypes)
+                {
+                    if (t.FullName.Split(',')[0] == typeName.Split(',')[0]) return t;
+                }
+                throw new SerializationException(typeName);
+            }
         }
     }
 }

@@ -103,6 +103,8 @@ namespace ClipBoardImageSever
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error
                     );
+                    this.Close();
+                    return;
                 }
             }
             catch
@@ -112,8 +114,10 @@ namespace ClipBoardImageSever
                     MessageBoxIcon.Error,
                     "E103"
                 );
+                this.Close();
+                return;
             }
-            // OK is set even after a reported failure, so OK does not mean the file was written.
+            // A reported failure closes the dialog above without OK, like a null image.
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

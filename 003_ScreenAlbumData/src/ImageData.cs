@@ -204,11 +204,15 @@ namespace ScreenAlbumData
         /// </summary>
         public object Clone()
         {
-            // Only Image, ImageName and TrimRect are carried over. The cursor fields, Description,
-            // zoom and view position return to their defaults, and the clone gets its own blank
-            // 60×60 thumbnail.
+            // Image, ImageName, TrimRect, the cursor fields and Description are carried over. Zoom
+            // and view position return to their defaults, and the clone gets its own blank 60×60
+            // thumbnail.
             ImageData cloneData = new ImageData((System.Drawing.Image)this.Image.Clone(), this.ImageName);
             cloneData.TrimRect = this.TrimRect;
+            if (this.CursorImage != null) cloneData.CursorImage = (System.Drawing.Image)this.CursorImage.Clone();
+            cloneData.CursorHotSpot = this.CursorHotSpot;
+            cloneData.CursorPoint = this.CursorPoint;
+            cloneData.Description = this.Description;
             return cloneData;
         }
 
@@ -218,9 +222,9 @@ namespace ScreenAlbumData
 
         public void Dispose()
         {
-            // CursorImage is not disposed here.
             if(this.Image != null)Image.Dispose();
             if(this.Thumbnail != null)Thumbnail.Dispose();
+            if(this.CursorImage != null)CursorImage.Dispose();
         }
 
         #endregion

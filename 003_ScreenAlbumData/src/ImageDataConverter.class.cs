@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 
 namespace ScreenAlbumData
@@ -19,14 +20,14 @@ namespace ScreenAlbumData
 		public static System.Drawing.Image ShrinkImage(System.Drawing.Image img, bool isWShrink, int sizeW, bool isHShrink, int sizeH)
 		{
 			// The same object as img is returned when neither limit applies. Otherwise a new
-			// Bitmap is returned and img itself is not disposed here. The intermediate bitmap from
-			// the width pass is not disposed either.
+			// Bitmap is returned and img itself is not disposed here; the intermediate bitmap from
+			// the width pass is. A side that would round down to 0 is kept at 1 pixel.
 			Image tmp = img;
 			if (isWShrink) { //横幅を小さくする設定で
 				if (tmp.Width > sizeW) { //実際に画像が大きかったら
 					Image prevImg = tmp;
 					//縮小画像を作る
-					tmp = new Bitmap(sizeW, (int)((double)prevImg.Height * (double)sizeW / tmp.Width));
+					tmp = new Bitmap(sizeW, Math.Max(1, (int)((double)prevImg.Height * (double)sizeW / tmp.Width)));
 					using (Graphics g = Graphics.FromImage(tmp)) {
 						//縮小画像を高品質な補間で作る
 						g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -39,7 +40,7 @@ namespace ScreenAlbumData
 				if (tmp.Height > sizeH) { //実際に画像が大きかったら
 					Image prevImg = tmp;
 					//縮小画像を作る
-					tmp = new Bitmap((int)((double)prevImg.Width * (double)sizeH / tmp.Height), sizeH);
+					tmp = new Bitmap(Math.Max(1, (int)((double)prevImg.Width * (double)sizeH / tmp.Height)), sizeH);
 
 					// The second pass starts from the output of the width pass, so a picture over
 					// both limits gets the width cut first and then the height cut. For example,
@@ -50,6 +51,7 @@ namespace ScreenAlbumData
 						g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 						g.DrawImage(prevImg, new Rectangle(0, 0, tmp.Width, tmp.Height), new Rectangle(0, 0, prevImg.Width, prevImg.Height), GraphicsUnit.Pixel);
 					}
+					if (prevImg != img) prevImg.Dispose();
 				}
 			}
 			return tmp;

@@ -12,6 +12,7 @@ typedef struct { int32_t left, top, right, bottom; } RECT;
 
 /* Form1: there is no next viewer in the chain. */
 intptr_t SetClipboardViewer(intptr_t hWndNewViewer) { return 0; }
+int ChangeClipboardChain(intptr_t hWndRemove, intptr_t hWndNewNext) { return 1; }
 int SendMessage(intptr_t hWnd, int msg, intptr_t wParam, intptr_t lParam) { return 0; }
 
 /* HotKeyManager: registration always succeeds; the key press is the OS's part. */

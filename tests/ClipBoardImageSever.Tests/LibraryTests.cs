@@ -135,6 +135,9 @@ namespace ClipBoardImageSever.Tests
             Assert.True(Vector2D.IsCurveEnclocingPoint(square, new Vector2D(4, 4)));
             Assert.False(Vector2D.IsCurveEnclocingPoint(square, new Vector2D(5, 2)));
             Assert.False(Vector2D.IsCurveEnclocingPoint(square, new Vector2D(-1, 2)));
+            // An edge ending at the point's height, left of it, is not crossed by the ray.
+            List<Vector2D> triangle = new List<Vector2D> { new Vector2D(5, 5), new Vector2D(0, 2), new Vector2D(5, 0) };
+            Assert.True(Vector2D.IsCurveEnclocingPoint(triangle, new Vector2D(2, 2)));
         }
 
         [Fact]
@@ -176,7 +179,7 @@ namespace ClipBoardImageSever.Tests
             ImageData clone = (ImageData)data.Clone();
             Assert.Equal(data.TrimRect, clone.TrimRect);
             Assert.NotSame(data.Image, clone.Image);
-            Assert.Null(clone.CursorImage);
+            Assert.Equal(Color.Lime.ToArgb(), ((Bitmap)clone.getSaveImage()).GetPixel(14, 9).ToArgb());
             data.TrimRect = Rectangle.Empty;
             Assert.Null(data.getSaveImage());
         }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
@@ -78,6 +79,14 @@ namespace ClipBoardImageSever.Tests
                 Clipboard.SetText("text");
                 Assert.Empty(Ui.Answer(() => Ui.Call(f, "WndProc", Message.Create(f.Handle, 0x308, IntPtr.Zero, IntPtr.Zero))));
                 Assert.Empty(Ui.Album(f).Items);
+
+                // Another viewer leaving the chain is passed on; the next one leaving is replaced
+                // by the one after it.
+                Ui.Set(f, "NextHandle", (IntPtr)5);
+                Ui.Call(f, "WndProc", Message.Create(f.Handle, 0x30D, (IntPtr)7, (IntPtr)9));
+                Assert.Equal((IntPtr)5, Ui.Get<IntPtr>(f, "NextHandle"));
+                Ui.Call(f, "WndProc", Message.Create(f.Handle, 0x30D, (IntPtr)5, (IntPtr)9));
+                Assert.Equal((IntPtr)9, Ui.Get<IntPtr>(f, "NextHandle"));
                 f.Dispose();
             });
         }
@@ -105,12 +114,12 @@ namespace ClipBoardImageSever.Tests
         }
 
         [Fact]
-        public void CopyAndAddWithoutNameBoxFocusShowNoError()
+        public void CopyAndAddWithoutNameBoxFocusShowNoErrorAndAnEmptyImageE027Only()
         {
             Ui.Run(() =>
             {
                 Form1 f = Ui.Open();
-                Add(f);
+                ImageData img = Add(f);
                 Ui.Get<PictureBox>(f, "picView").Focus();
                 // Mono's clipboard carries no image, so nothing comes back to add.
                 Assert.Empty(Ui.Answer(() =>
@@ -120,6 +129,10 @@ namespace ClipBoardImageSever.Tests
                 }));
                 Assert.True(Ui.Get<bool>(f, "autoClip"));
                 Assert.Single(Ui.Album(f).Items);
+
+                img.TrimRect = Rectangle.Empty;
+                Assert.Equal(new[] { Ui.Message("E027") }, Ui.Answer(() => Ui.Click(f, "CopyToClipToolStripMenuItem")));
+                Assert.True(Ui.Get<bool>(f, "autoClip"));
                 f.Dispose();
             });
         }
@@ -137,9 +150,11 @@ namespace ClipBoardImageSever.Tests
                 Mouse(f, "picView_MouseUp", MouseButtons.Left, 600, 500);
                 Assert.Equal(new Rectangle(0, 0, 600, 500), img.TrimRect);
 
+                Ui.Set(f, "changeData", false);
                 Mouse(f, "picView_MouseDown", MouseButtons.Left, 100, 100);
                 Mouse(f, "picView_MouseMove", MouseButtons.Left, 150, 120);
                 Assert.Equal(new Rectangle(50, 20, 600, 500), img.TrimRect);
+                Assert.True(Ui.Get<bool>(f, "changeData"));
                 Mouse(f, "picView_MouseMove", MouseButtons.Left, 900, 900);
                 Mouse(f, "picView_MouseUp", MouseButtons.Left, 900, 900);
                 Assert.Equal(new Rectangle(400, 300, 600, 500), img.TrimRect);
@@ -203,9 +218,11 @@ namespace ClipBoardImageSever.Tests
                 Assert.Equal(new[] { Ui.Message("W003", "img00") }, Ui.Answer(enter));
                 Assert.Equal("img01", shown.ImageName);
 
+                Ui.Set(f, "changeData", false);
                 name.Text = "画面";
                 Assert.Empty(Ui.Answer(enter));
                 Assert.Equal("画面", shown.ImageName);
+                Assert.True(Ui.Get<bool>(f, "changeData"));
                 f.Dispose();
             });
         }
@@ -218,6 +235,7 @@ namespace ClipBoardImageSever.Tests
                 Form1 f = Ui.Open();
                 ImageData img = Add(f);
                 img.TrimRect = new Rectangle(10, 10, 20, 20);
+                Ui.Set(f, "changeData", false); // as after saving: each change asks again
                 Ui.Click(f, "複製ToolStripMenuItem");
                 ListBox album = Ui.Album(f);
                 Assert.Equal(2, album.Items.Count);
@@ -225,9 +243,12 @@ namespace ClipBoardImageSever.Tests
                 Assert.Equal("img01", copy.ImageName);
                 Assert.Equal(img.TrimRect, copy.TrimRect);
                 Assert.NotSame(img.Image, copy.Image);
+                Assert.Single(Ui.Answer(() => Ui.Click(f, "NewToolStripMenuItem"), DialogResult.Cancel));
 
+                Ui.Set(f, "changeData", false);
                 Ui.Click(f, "削除ToolStripMenuItem");
                 Assert.Equal(new object[] { img }, album.Items.Cast<object>());
+                Assert.Single(Ui.Answer(() => Ui.Click(f, "NewToolStripMenuItem"), DialogResult.Cancel));
                 f.Dispose();
             });
         }
@@ -315,17 +336,27 @@ namespace ClipBoardImageSever.Tests
             });
         }
 
-        [Fact]
-        public void AlbumFromANewerVersionWarnsW004()
+        [Serializable]
+        public class NotAnAlbum
         {
-            string file = Temp("newer.iad");
+            public static bool Built;
+            [OnDeserialized] void OnBuilt(StreamingContext c) { Built = true; }
+        }
+
+        [Fact]
+        public void AlbumFromANewerVersionWarnsW004AndAFileOfAnotherTypeIsNotRead()
+        {
+            string file = Temp("newer.iad"), other = Temp("other.iad");
             ImageAlbumData data = new ImageAlbumData();
             data.SaveVersion = "1.9.0";
             using (Stream s = File.Create(file)) new BinaryFormatter().Serialize(s, data);
+            using (Stream s = File.Create(other)) new BinaryFormatter().Serialize(s, new NotAnAlbum());
             Ui.Run(() =>
             {
                 Form1 f = Ui.Open();
                 Assert.Equal(new[] { Ui.Message("W004", "1.9") }, Ui.Answer(() => f.LoadImageAlbum(file)));
+                Assert.Equal(new[] { Ui.Message("E021") }, Ui.Answer(() => f.LoadImageAlbum(other)));
+                Assert.False(NotAnAlbum.Built);
                 f.Dispose();
             });
         }
@@ -380,6 +411,10 @@ namespace ClipBoardImageSever.Tests
                 Form1 f = Ui.Open();
                 Add(f);
                 Assert.Single(Ui.Answer(() => Ui.Click(f, "QuitToolStripMenuItem"), DialogResult.Cancel));
+                Assert.False(f.IsDisposed);
+                // Yes, then the file dialog cancelled: nothing was saved, so the window stays.
+                Assert.Single(Ui.Answer(() => Ui.Click(f, "QuitToolStripMenuItem"), DialogResult.Yes,
+                    d => d.Controls.OfType<Button>().First(b => b.Text == "Cancel").PerformClick()));
                 Assert.False(f.IsDisposed);
                 Assert.Single(Ui.Answer(() => Ui.Click(f, "QuitToolStripMenuItem"), DialogResult.No));
                 Assert.True(f.IsDisposed);
