@@ -6,8 +6,8 @@
 set -e
 top=$(cd "$(dirname "$0")" && pwd)
 make -s -C "$top/stubs/user32"
-dotnet build "$top/002_ClipBoardImageSever/ClipBoardImageSever.csproj" -c Release -v q -nologo >&2
-out="$top/002_ClipBoardImageSever/bin/Release/net48"
+dotnet build "$top/ClipBoardImageSever/ClipBoardImageSever.csproj" -c Release -v q -nologo >&2
+out="$top/ClipBoardImageSever/bin/Release/net48"
 mono=$(readlink -f "$(command -v mono)")
 cmp -s "$mono" "$out/ClipBoardImageSever" || cp -f "$mono" "$out/ClipBoardImageSever"
 # The forms were laid out for a Japanese system font: let fontconfig prefer one.
