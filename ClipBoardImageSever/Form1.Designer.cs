@@ -43,12 +43,12 @@ namespace ClipBoardImageSever
             this.IsEnableHotKeyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SetHotKeyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.表示ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ZoomToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.Zoom50ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.Zoom100ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.Zoom150ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.Zoom200ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.Zoom300ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.DarkenTrimtoolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.HelpMenuToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ShowHelpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -284,58 +284,58 @@ namespace ClipBoardImageSever
             // 表示ToolStripMenuItem
             // 
             this.表示ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem2,
+            this.ZoomToolStripMenuItem,
             this.DarkenTrimtoolStripMenuItem});
             this.表示ToolStripMenuItem.Name = "表示ToolStripMenuItem";
             this.表示ToolStripMenuItem.Size = new System.Drawing.Size(41, 20);
             this.表示ToolStripMenuItem.Text = "表示";
             // 
-            // toolStripMenuItem2
+            // ZoomToolStripMenuItem
             // 
-            this.toolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem3,
-            this.toolStripMenuItem4,
-            this.toolStripMenuItem5,
-            this.toolStripMenuItem6,
-            this.toolStripMenuItem7});
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(180, 22);
-            this.toolStripMenuItem2.Text = "倍率";
+            this.ZoomToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.Zoom50ToolStripMenuItem,
+            this.Zoom100ToolStripMenuItem,
+            this.Zoom150ToolStripMenuItem,
+            this.Zoom200ToolStripMenuItem,
+            this.Zoom300ToolStripMenuItem});
+            this.ZoomToolStripMenuItem.Name = "ZoomToolStripMenuItem";
+            this.ZoomToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.ZoomToolStripMenuItem.Text = "倍率";
             // 
-            // toolStripMenuItem3
+            // Zoom50ToolStripMenuItem
             // 
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(94, 22);
-            this.toolStripMenuItem3.Text = "50%";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
+            this.Zoom50ToolStripMenuItem.Name = "Zoom50ToolStripMenuItem";
+            this.Zoom50ToolStripMenuItem.Size = new System.Drawing.Size(94, 22);
+            this.Zoom50ToolStripMenuItem.Text = "50%";
+            this.Zoom50ToolStripMenuItem.Click += new System.EventHandler(this.Zoom50ToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem4
+            // Zoom100ToolStripMenuItem
             // 
-            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-            this.toolStripMenuItem4.Size = new System.Drawing.Size(94, 22);
-            this.toolStripMenuItem4.Text = "100%";
-            this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
+            this.Zoom100ToolStripMenuItem.Name = "Zoom100ToolStripMenuItem";
+            this.Zoom100ToolStripMenuItem.Size = new System.Drawing.Size(94, 22);
+            this.Zoom100ToolStripMenuItem.Text = "100%";
+            this.Zoom100ToolStripMenuItem.Click += new System.EventHandler(this.Zoom100ToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem5
+            // Zoom150ToolStripMenuItem
             // 
-            this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-            this.toolStripMenuItem5.Size = new System.Drawing.Size(94, 22);
-            this.toolStripMenuItem5.Text = "150%";
-            this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+            this.Zoom150ToolStripMenuItem.Name = "Zoom150ToolStripMenuItem";
+            this.Zoom150ToolStripMenuItem.Size = new System.Drawing.Size(94, 22);
+            this.Zoom150ToolStripMenuItem.Text = "150%";
+            this.Zoom150ToolStripMenuItem.Click += new System.EventHandler(this.Zoom150ToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem6
+            // Zoom200ToolStripMenuItem
             // 
-            this.toolStripMenuItem6.Name = "toolStripMenuItem6";
-            this.toolStripMenuItem6.Size = new System.Drawing.Size(94, 22);
-            this.toolStripMenuItem6.Text = "200%";
-            this.toolStripMenuItem6.Click += new System.EventHandler(this.toolStripMenuItem6_Click);
+            this.Zoom200ToolStripMenuItem.Name = "Zoom200ToolStripMenuItem";
+            this.Zoom200ToolStripMenuItem.Size = new System.Drawing.Size(94, 22);
+            this.Zoom200ToolStripMenuItem.Text = "200%";
+            this.Zoom200ToolStripMenuItem.Click += new System.EventHandler(this.Zoom200ToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem7
+            // Zoom300ToolStripMenuItem
             // 
-            this.toolStripMenuItem7.Name = "toolStripMenuItem7";
-            this.toolStripMenuItem7.Size = new System.Drawing.Size(94, 22);
-            this.toolStripMenuItem7.Text = "300%";
-            this.toolStripMenuItem7.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+            this.Zoom300ToolStripMenuItem.Name = "Zoom300ToolStripMenuItem";
+            this.Zoom300ToolStripMenuItem.Size = new System.Drawing.Size(94, 22);
+            this.Zoom300ToolStripMenuItem.Text = "300%";
+            this.Zoom300ToolStripMenuItem.Click += new System.EventHandler(this.Zoom300ToolStripMenuItem_Click);
             // 
             // DarkenTrimtoolStripMenuItem
             // 
@@ -480,12 +480,12 @@ namespace ClipBoardImageSever
         private System.Windows.Forms.ToolStripMenuItem 画像ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem クリップボードから追加ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 表示ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem6;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem7;
+        private System.Windows.Forms.ToolStripMenuItem ZoomToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem Zoom50ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem Zoom100ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem Zoom150ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem Zoom200ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem Zoom300ToolStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip imageListContextMenu;
         private System.Windows.Forms.ToolStripMenuItem 複製ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 削除ToolStripMenuItem;

@@ -807,7 +807,7 @@ namespace ClipBoardImageSever
             }
         }
 
-        void toolStripMenuItem3_Click(object sender, EventArgs e)
+        void Zoom50ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             zoomLevel = 0.5f;
             clipView();
@@ -815,7 +815,7 @@ namespace ClipBoardImageSever
             updateInfoLabel();
         }
 
-        void toolStripMenuItem4_Click(object sender, EventArgs e)
+        void Zoom100ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             zoomLevel = 1.0f;
             clipView();
@@ -825,10 +825,10 @@ namespace ClipBoardImageSever
 
         void bEqualView_Click(object sender, EventArgs e)
         {
-            this.toolStripMenuItem4.PerformClick();
+            this.Zoom100ToolStripMenuItem.PerformClick();
         }
 
-        void toolStripMenuItem5_Click(object sender, EventArgs e)
+        void Zoom150ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             zoomLevel = 1.5f;
             clipView();
@@ -836,7 +836,7 @@ namespace ClipBoardImageSever
             updateInfoLabel();
         }
 
-        void toolStripMenuItem6_Click(object sender, EventArgs e)
+        void Zoom200ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             zoomLevel = 2.0f;
             clipView();
@@ -844,7 +844,7 @@ namespace ClipBoardImageSever
             updateInfoLabel();
         }
 
-        void toolStripMenuItem7_Click(object sender, EventArgs e)
+        void Zoom300ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             zoomLevel = 3f;
             clipView();

@@ -177,7 +177,7 @@ namespace ClipBoardImageSever.Tests
                 Form1 f = Ui.Open();
                 Add(f);
                 Label info = Ui.Get<Label>(f, "lShowInfo");
-                Ui.Click(f, "toolStripMenuItem6");
+                Ui.Click(f, "Zoom200ToolStripMenuItem");
                 Assert.Equal(2.0f, Ui.Get<float>(f, "zoomLevel"));
                 Mouse(f, "picView_MouseMove", MouseButtons.None, 100, 60);
                 Assert.Equal("50, 30 倍率 200%", info.Text);
