@@ -18,8 +18,8 @@ namespace ClipBoardImageSever
         private const int WM_DRAWCLIPBOARD = 0x0308;
         private const int WM_CHANGECBCHAIN = 0x030D;
 
-        int imgLIstBottomMargin;
-        int picViewRgihtMargin;
+        int imgListBottomMargin;
+        int picViewRightMargin;
         ScreenAlbumData.ImageData viewingImageData;
         IntPtr NextHandle;
         bool isClipMonitor;
@@ -76,8 +76,8 @@ namespace ClipBoardImageSever
         // フォームがロードされたとき
         void Form1_Load(object sender, EventArgs e)
         {
-            imgLIstBottomMargin = ClientSize.Height - imageList.Bottom;
-            picViewRgihtMargin = ClientSize.Width - picView.Right;
+            imgListBottomMargin = ClientSize.Height - imageList.Bottom;
+            picViewRightMargin = ClientSize.Width - picView.Right;
             this.SetStyle(ControlStyles.DoubleBuffer, true);
             this.SetStyle(ControlStyles.UserPaint, true);
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
@@ -288,9 +288,9 @@ namespace ClipBoardImageSever
         {
             try
             {
-                imageList.Height = ClientSize.Height - imageList.Top - imgLIstBottomMargin;
-                picView.Height = ClientSize.Height - picView.Top - imgLIstBottomMargin;
-                picView.Width = ClientSize.Width - picView.Left - picViewRgihtMargin;
+                imageList.Height = ClientSize.Height - imageList.Top - imgListBottomMargin;
+                picView.Height = ClientSize.Height - picView.Top - imgListBottomMargin;
+                picView.Width = ClientSize.Width - picView.Left - picViewRightMargin;
                 lShowInfo.Left = picView.Right - lShowInfo.Width;
 
             }

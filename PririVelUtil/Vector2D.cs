@@ -348,7 +348,7 @@ namespace PririVel.Util {
 		/// <summary>
 		/// アークコサインのテーブル。ゲームでは速度が命
 		/// </summary>
-		private static void cretateAcosTable() {
+		private static void createAcosTable() {
 			if (acosTable != null) return;
 			acosTable = new float[201];
 			for (int i = 0; i < acosTable.Length; i++) {
@@ -359,7 +359,7 @@ namespace PririVel.Util {
 		}
 
 		private static float AcosFromTable(float f) {
-			cretateAcosTable();
+			createAcosTable();
 			if (f > 1) f = 1;
 			if (f < -1) f = -1;
 			// Truncation rounds toward -1; f=0.567 reads index 156, acos(0.56). The clamps keep
