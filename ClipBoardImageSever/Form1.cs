@@ -179,8 +179,8 @@ namespace ClipBoardImageSever
                 case WM_DRAWCLIPBOARD:
                     if (this.autoClip && this.isClipMonitor)
                     {
-                        IDataObject cc = Clipboard.GetDataObject();
-                        if (!cc.GetDataPresent(DataFormats.Text))
+                        IDataObject obj = Clipboard.GetDataObject();
+                        if (!obj.GetDataPresent(DataFormats.Text))
                         {
                             addDataFromClipboard();
                         }
@@ -604,12 +604,12 @@ namespace ClipBoardImageSever
                     picView.Refresh();
                 }
 
-                bool b = false;
+                bool isOnAnchor = false;
                 if (this.viewingImageData != null)
                 {
                     if (isGrip)
                     {
-                        b = true;
+                        isOnAnchor = true;
                         changePicViewCursor(this.gripType);
                     }
                     else
@@ -621,14 +621,14 @@ namespace ClipBoardImageSever
                             {
                                 if (ar.Value.Contains(localPos))
                                 {
-                                    b = true;
+                                    isOnAnchor = true;
                                     changePicViewCursor((GripAnchor)i);
                                 }
                             }
                         }
                     }
 
-                    if (!b)
+                    if (!isOnAnchor)
                     {
                         if (this.viewingImageData.TrimRect.Contains(localPos))
                         {
@@ -975,17 +975,17 @@ namespace ClipBoardImageSever
             {
                 if (e.Button == MouseButtons.Right)
                 {
-                    bool h = false;
+                    bool isOnItem = false;
                     for (int i = 0; i < imageList.Items.Count; i++)
                     {
                         if (imageList.GetItemRectangle(i).Contains(e.Location))
                         {
                             imageList.SelectedIndex = i;
-                            h = true;
+                            isOnItem = true;
                             break;
                         }
                     }
-                    if (h)
+                    if (isOnItem)
                     {
                         imageListContextMenu.Show(imageList, e.Location);
                     }
@@ -1462,9 +1462,9 @@ namespace ClipBoardImageSever
                 }
                 else
                 {
-                    foreach (char CC in exChars)
+                    foreach (char exChar in exChars)
                     {
-                        if (newName.Contains(CC.ToString()))
+                        if (newName.Contains(exChar.ToString()))
                         {
                             eMes.ShowMessage(this, MessageBoxIcon.Warning, "W002");
                             return false;

@@ -53,17 +53,17 @@ namespace PririVel.Util {
 
 			try {
 				while (reader.Peek() > -1) {
-					// A line without a tab makes lines[1] throw, and a repeated key makes Add
+					// A line without a tab makes columns[1] throw, and a repeated key makes Add
 					// throw; either way that line is skipped silently, and the first occurrence of
 					// a key wins.
 					try {
 						string line = reader.ReadLine();
-						string[] lines = line.Split(new char[] { '\t' });
+						string[] columns = line.Split(new char[] { '\t' });
 
 						// <br>を改行に変換する
-						lines[1] = lines[1].Replace("<br>", "\n");
+						columns[1] = columns[1].Replace("<br>", "\n");
 
-						mesDictionary.Add(lines[0], lines[1]);
+						mesDictionary.Add(columns[0], columns[1]);
 					} catch { }
 				}
 			} finally {
