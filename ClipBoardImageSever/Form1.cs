@@ -123,7 +123,7 @@ namespace ClipBoardImageSever
             try
             {
                 AppSetting appSetting = AppSetting.LoadSetting(settingFileName);
-                SaveImagesDialog.GetSaveImageDialog().SetSetting(appSetting);
+                SaveImagesDialog.GetSaveImagesDialog().SetSetting(appSetting);
                 SettingDialog.GetSettingDialog().SetSetting(appSetting);
                 this.ClipAlbumToolStripMenuItem.Checked = appSetting.IsMonitorClipboard;
                 this.DarkenTrimtoolStripMenuItem.Checked = appSetting.IsDarkenTrim;
@@ -160,7 +160,7 @@ namespace ClipBoardImageSever
                 appSetting.IsDarkenTrim = DarkenTrimtoolStripMenuItem.Checked;
                 appSetting.IsHotKey = IsEnableHotKeyToolStripMenuItem.Checked;
                 SettingDialog.GetSettingDialog().GetSetting(ref appSetting);
-                SaveImagesDialog.GetSaveImageDialog().GetSetting(ref appSetting);
+                SaveImagesDialog.GetSaveImagesDialog().GetSetting(ref appSetting);
                 appSetting.FormRect = new Rectangle(this.Location, this.Size);
                 appSetting.SaveSetting(settingFileName);
             }
@@ -956,9 +956,9 @@ namespace ClipBoardImageSever
         void ExImgToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (this.viewingImageData == null) return;
-            if (Directory.Exists(SaveImagesDialog.GetSaveImageDialog().tbSaveFolderPath.Text))
+            if (Directory.Exists(SaveImagesDialog.GetSaveImagesDialog().tbSaveFolderPath.Text))
             {
-                this.sFDImage.InitialDirectory = SaveImagesDialog.GetSaveImageDialog().tbSaveFolderPath.Text;
+                this.sFDImage.InitialDirectory = SaveImagesDialog.GetSaveImagesDialog().tbSaveFolderPath.Text;
             }
             this.sFDImage.FileName = viewingImageData.ImageName + ".png";
             if (this.sFDImage.ShowDialog() == DialogResult.OK)
@@ -1056,7 +1056,7 @@ namespace ClipBoardImageSever
                     }
                 }
 
-                SaveImagesDialog saveDialog = SaveImagesDialog.GetSaveImageDialog();
+                SaveImagesDialog saveDialog = SaveImagesDialog.GetSaveImagesDialog();
                 saveDialog.ShowDialog(this, saveImgData);
             }
             catch (Exception ex)

@@ -28,7 +28,7 @@ namespace ClipBoardImageSever
         /// </summary>
         private void SaveImageDialog_Load(object sender, EventArgs e)
         {
-            SaveImagesDialog f = SaveImagesDialog.GetSaveImageDialog();
+            SaveImagesDialog f = SaveImagesDialog.GetSaveImagesDialog();
             this.cBHeightShrinking.Checked = f.cBHeightShrinking.Checked;
             this.cBWidthShrinking.Checked = f.cBWidthShrinking.Checked;
             // The values must fit this dialog's Minimum and Maximum, or assigning them throws.

@@ -104,7 +104,7 @@ namespace ClipBoardImageSever
 		/// 自身のインスタンスを取得
 		/// </summary>
 		/// <returns></returns>
-		public static SaveImagesDialog GetSaveImageDialog()
+		public static SaveImagesDialog GetSaveImagesDialog()
 		{
 			return sid;
 		}
@@ -141,7 +141,7 @@ namespace ClipBoardImageSever
 		/// <summary>
 		/// ロード完了
 		/// </summary>
-		private void SaveImageDialog_Load(object sender, EventArgs e)
+		private void SaveImagesDialog_Load(object sender, EventArgs e)
 		{
 
 		}
@@ -329,7 +329,7 @@ namespace ClipBoardImageSever
 			}
 		}
 
-		private void SaveImageDialog_FormClosing(object sender, FormClosingEventArgs e)
+		private void SaveImagesDialog_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// Closing only hides the form, so the single instance in sid can be shown again. Its
 			// controls keep the values last entered. A dialog shown with ShowDialog is hidden, not
@@ -598,8 +598,8 @@ namespace ClipBoardImageSever
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "画像の保存";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SaveImageDialog_FormClosing);
-            this.Load += new System.EventHandler(this.SaveImageDialog_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SaveImagesDialog_FormClosing);
+            this.Load += new System.EventHandler(this.SaveImagesDialog_Load);
             this.gbImageScale.ResumeLayout(false);
             this.gbImageScale.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nUDHeightShrink)).EndInit();
@@ -612,7 +612,7 @@ namespace ClipBoardImageSever
 		#endregion 
 		#endregion
 		/// <summary>
-		/// The constructor is private, so GetSaveImageDialog is the only way to get this one shared
+		/// The constructor is private, so GetSaveImagesDialog is the only way to get this one shared
 		/// instance.
 		/// </summary>
 		private static SaveImagesDialog sid = new SaveImagesDialog(); //自身

@@ -294,13 +294,13 @@ namespace ClipBoardImageSever.Tests
                 // 番号: a second export adds (2); 上書き: it asks first.
                 Assert.Empty(Ui.Answer(() => Ui.Click(f, "ExportImgToolStripMenuItem"), DialogResult.Yes, fill));
                 Assert.True(File.Exists(Path.Combine(folder, "cap_img00(2).png")));
-                Ui.Get<RadioButton>(SaveImagesDialog.GetSaveImageDialog(), "rbAutoOverwrite").Checked = true;
+                Ui.Get<RadioButton>(SaveImagesDialog.GetSaveImagesDialog(), "rbAutoOverwrite").Checked = true;
                 string question = Ui.Answer(() => Ui.Click(f, "ExportImgToolStripMenuItem"), DialogResult.Yes, fill)[0];
                 Assert.Contains(Path.Combine(folder, "cap_img01.png"), question);
                 Assert.False(File.Exists(Path.Combine(folder, "cap_img00(3).png")));
 
                 AppSetting setting = new AppSetting();
-                SaveImagesDialog.GetSaveImageDialog().GetSetting(ref setting);
+                SaveImagesDialog.GetSaveImagesDialog().GetSetting(ref setting);
                 Assert.Equal(folder, setting.SaveFileFolderPath);
                 Assert.Equal("cap_<img>", setting.SaveFileNameFormat);
                 Assert.Equal((int)ImageOverwriteType.AUTO_OVERWRITE, setting.OverwriteType);
