@@ -13,13 +13,13 @@ namespace ClipBoardImageSever
         /// Dialog that saves one collected image to a path chosen by the caller, optionally
         /// shrinking it first.
         /// </summary>
-        ImageData saveID;
+        ImageData saveImageData;
         string saveFilePath = string.Empty;
-        public SaveImageDialog(ImageData id,string sfp)
+        public SaveImageDialog(ImageData imgData,string saveFilePath)
         {
             this.InitializeComponent();
-            this.saveID = id;
-            this.saveFilePath = sfp;
+            this.saveImageData = imgData;
+            this.saveFilePath = saveFilePath;
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace ClipBoardImageSever
                 Image tsImage = null;
                 // A null image is reported and the dialog closes without setting DialogResult, so
                 // the caller does not see OK.
-                tsImage = this.saveID.getSaveImage();
+                tsImage = this.saveImageData.getSaveImage();
                 if (tsImage == null)
                 {
                     ErrorMessenger.Instance.ShowMessage(
@@ -98,7 +98,7 @@ namespace ClipBoardImageSever
                 catch
                 {
                     MessageBox.Show(
-                        this.saveID.ImageName + "の保存に失敗しました。",
+                        this.saveImageData.ImageName + "の保存に失敗しました。",
                         Application.ProductName,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error
