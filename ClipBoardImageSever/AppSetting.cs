@@ -32,8 +32,7 @@ namespace ClipBoardImageSever
 		public void SaveSetting(string appSettingPath)
 		{
 			//XmlSerializerオブジェクトを作成
-			Type settingType = this.GetType();
-			System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(settingType);
+			System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(this.GetType());
 			//書き込むファイルを開く（UTF-8 BOM無し）
 			using (FileStream fs = new FileStream(appSettingPath, FileMode.Create))
 			{

@@ -429,7 +429,7 @@ namespace ClipBoardImageSever
                 int gs = 10;
                 if (this.zoomLevel < 1)
                 {
-                    gs = (int)((float)gs / zoomLevel);
+                    gs = (int)(gs / zoomLevel);
                 }
                 switch (gripType)
                 {
@@ -465,7 +465,7 @@ namespace ClipBoardImageSever
         {
             try
             {
-                return new Point((int)((float)(mousePos.X + viewOrigin.X) / zoomLevel), (int)((float)(mousePos.Y + viewOrigin.Y) / zoomLevel));
+                return new Point((int)((mousePos.X + viewOrigin.X) / zoomLevel), (int)((mousePos.Y + viewOrigin.Y) / zoomLevel));
             }
             catch
             {

@@ -67,10 +67,9 @@ namespace ClipBoardImageSever
         {
             try
             {
-                Image tsImage = null;
                 // A null image is reported and the dialog closes without setting DialogResult, so
                 // the caller does not see OK.
-                tsImage = this.saveImageData.getSaveImage();
+                Image tsImage = this.saveImageData.getSaveImage();
                 if (tsImage == null)
                 {
                     ErrorMessenger.Instance.ShowMessage(

@@ -250,8 +250,7 @@ namespace ClipBoardImageSever
 			{
 				foreach (ImageData imgData in this.imgDataList)
 				{
-					System.Drawing.Image img = null;
-					img = imgData.getSaveImage();
+					System.Drawing.Image img = imgData.getSaveImage();
 					if (img == null)
 					{
 						// An image with no data is reported and skipped; the other images are
@@ -266,7 +265,7 @@ namespace ClipBoardImageSever
 					{
 						string fileName = this.tbFileNameFormat.Text;
 						fileName = fileName.Replace("<img>", imgData.ImageName);
-						string path = Path.Combine(this.tbSaveFolderPath.Text, fileName);;
+						string path = Path.Combine(this.tbSaveFolderPath.Text, fileName);
 						//番号をつける場合
 						if (this.rbAddNumber.Checked)
 						{

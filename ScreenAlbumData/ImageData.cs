@@ -134,12 +134,12 @@ namespace ScreenAlbumData
                 //幅が大きい
                 if (TrimRect.Width > TrimRect.Height) {
                     //アスペクト比を保持したまま、対象座標に入るサイズを計算して 
-                    destRect.Height = (int)((double)(destRect.Width * TrimRect.Height) / (double)TrimRect.Width);
+                    destRect.Height = (int)((double)(destRect.Width * TrimRect.Height) / TrimRect.Width);
                     //縦座標を計算
                     destRect.Y = (destRect.Width - destRect.Height) / 2;
                 } else {
                     //アスペクト比を保持したまま、対象座標に入るサイズを計算して
-                    destRect.Width = (int)((double)(destRect.Height * TrimRect.Width) / (double)TrimRect.Height);
+                    destRect.Width = (int)((double)(destRect.Height * TrimRect.Width) / TrimRect.Height);
                     //横座標を計算
                     destRect.X = (destRect.Height - destRect.Width) / 2;
                 }

@@ -27,7 +27,7 @@ namespace ScreenAlbumData
 				if (tmp.Width > sizeW) { //実際に画像が大きかったら
 					Image prevImg = tmp;
 					//縮小画像を作る
-					tmp = new Bitmap(sizeW, Math.Max(1, (int)((double)prevImg.Height * (double)sizeW / tmp.Width)));
+					tmp = new Bitmap(sizeW, Math.Max(1, (int)((double)prevImg.Height * sizeW / tmp.Width)));
 					using (Graphics g = Graphics.FromImage(tmp)) {
 						//縮小画像を高品質な補間で作る
 						g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -40,7 +40,7 @@ namespace ScreenAlbumData
 				if (tmp.Height > sizeH) { //実際に画像が大きかったら
 					Image prevImg = tmp;
 					//縮小画像を作る
-					tmp = new Bitmap(Math.Max(1, (int)((double)prevImg.Width * (double)sizeH / tmp.Height)), sizeH);
+					tmp = new Bitmap(Math.Max(1, (int)((double)prevImg.Width * sizeH / tmp.Height)), sizeH);
 
 					// The second pass starts from the output of the width pass, so a picture over
 					// both limits gets the width cut first and then the height cut. For example,
