@@ -494,7 +494,7 @@ namespace ClipBoardImageSever
                             this.isMove = true;
                             this.oldMousePositionLocal = localPos;
                         }
-                        for (int i = 0; i <= 10; i++)
+                        for (int i = 0; i <= (int)GripAnchor.RightBottom; i++)
                         {
                             Rectangle? ar = getAnchorRect((GripAnchor)i);
                             if (ar != null)
@@ -614,7 +614,7 @@ namespace ClipBoardImageSever
                     }
                     else
                     {
-                        for (int i = 0; i <= 10; i++)
+                        for (int i = 0; i <= (int)GripAnchor.RightBottom; i++)
                         {
                             Rectangle? ar = getAnchorRect((GripAnchor)i);
                             if (ar != null)
