@@ -1432,7 +1432,7 @@ namespace ClipBoardImageSever
 
         private void tbImgName_TextChanged(object sender, EventArgs e)
         {
-          }
+        }
 
         private void tbImgName_Leave(object sender, EventArgs e)
         {
@@ -1471,7 +1471,7 @@ namespace ClipBoardImageSever
                         }
                     }
 
-                    // 同名が見つかった場合は処理を中斷
+                    // 同名が見つかった場合は処理を中断
                     foreach (object item in imageList.Items)
                     {
                         ScreenAlbumData.ImageData imgData = item as ScreenAlbumData.ImageData;
